@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PopCreator : MonoBehaviour
+{
+    public GameObject PopUp;
+    public float Size;
+    public Transform Esle;
+
+    /// <summary>
+    /// Creates a popup at Esle's position as the last child, so it draws on top of the other
+    /// children.
+    /// </summary>
+    public  void CreatePopUp(string key)
+    {
+        GameObject Gs = Instantiate(PopUp, PopUp.transform.position, PopUp.transform.rotation);
+        // Size scales the popup's target sizes and grow speeds.
+        Gs.GetComponent<PopUp>().x = Size;
+        Gs.GetComponent<PopUp>().Key = key;
+        Gs.transform.parent = this.transform;
+        Gs.transform.SetSiblingIndex(this.transform.childCount -1);
+        Gs.transform.position = Esle.transform.position;
+
+    }
+
+
+
+
+
+}

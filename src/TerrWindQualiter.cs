@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class TerrWindQualiter : MonoBehaviour
+{
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class TunnelScript : MonoBehaviour
+{
+    public bool CloseThat;
+    public LensFlares myF;
+
+    float x;
+    void Start()
+    {
+        // Start value kept so Reset can restore the full flare.
+        x = myF.multi;
+    }
+
+    void Update()
+    {
+        if (CloseThat)
+        {
+            // Flare keeps fading toward zero after entry until Reset is called.
+            myF.multi = Mathf.Lerp(myF.multi, 0, Time.deltaTime);
+        }
+    }
+
+    public void Reset()
+    {
+        myF.multi = x;
+        CloseThat = false;
+    }
+
+    void OnTriggerEnter(Collider x)
+    {
+        if (x.gameObject.tag == "Player")
+        {
+            CloseThat = true;
+        }
+    }
+}
