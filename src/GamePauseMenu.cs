@@ -148,9 +148,8 @@ onceReq=true;
 	  if(myGame.Scenario){
 	    // A negative trailer index marks a scenario level with no cargo, so no money is paid.
 	    if(myGame.TrailerForLevesOnScenario[myGame.Level]>=0){
-	// The truck bonus is added, not multiplied: price 500 with bonus 1.5 gives 501.5, floored to
-	// 501 credits.
-	earnedMoney=myGame.CargoPriceList[myGame.TrailerForLevesOnScenario[myGame.Level]]+GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler;
+	// The truck bonus multiplies the price: price 500 with bonus 1.5 gives 750 credits.
+	earnedMoney=myGame.CargoPriceList[myGame.TrailerForLevesOnScenario[myGame.Level]]*GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler;
 	PlayerPrefs.SetInt("AccountBalance",PlayerPrefs.GetInt("AccountBalance")+Mathf.FloorToInt(earnedMoney));
 	Multipler.text=string.Empty;
 	EarnedMoney.text=string.Empty;
@@ -169,7 +168,7 @@ onceReq=true;
 	public void CheckCargo(){
 	  if(myGame.Scenario){
 	    if(myGame.TrailerForLevesOnScenario[myGame.Level]>=0){
-	earnedMoney=myGame.CargoPriceList[myGame.TrailerForLevesOnScenario[myGame.Level]]+GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler;
+	earnedMoney=myGame.CargoPriceList[myGame.TrailerForLevesOnScenario[myGame.Level]]*GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler;
 	
 	Multipler.text="Truck Bonus x"+ GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler.ToString();
 	EarnedMoney.text="CR "+earnedMoney.ToString("N");
@@ -179,14 +178,14 @@ onceReq=true;
 	
 	
 	    if(myGame.Career){
-	earnedMoney=myGame.CargoPriceList[GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.gameObject.GetComponent<CargoLists>().CargoNo]+GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler;
+	earnedMoney=myGame.CargoPriceList[GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.gameObject.GetComponent<CargoLists>().CargoNo]*GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler;
 
 	Multipler.text="Truck Bonus x"+ GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler.ToString();
 	EarnedMoney.text="CR "+earnedMoney.ToString("N");
 	}
 	
 	    if(myGame.Multi){
-	earnedMoney=myGame.CargoPriceList[GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.gameObject.GetComponent<CargoLists>().CargoNo]+GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler;
+	earnedMoney=myGame.CargoPriceList[GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.gameObject.GetComponent<CargoLists>().CargoNo]*GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler;
 
 	Multipler.text="Truck Bonus x"+ GameObject.Find("PlayersSpecCar").GetComponent<PlayersCar>().PlayerCar.GetComponent<CargoLists>().CargoMultipler.ToString();
 	EarnedMoney.text="CR "+earnedMoney.ToString("N");

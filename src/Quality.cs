@@ -54,7 +54,7 @@ public class Quality : MonoBehaviour
             // Setting this marker keeps the branch below from running on later launches.
             PlayerPrefs.SetInt("BT55865", 1);
             PlayerPrefs.SetInt("Steer", 0);
-            PlayerPrefs.SetInt("SensVal", 5);
+            PlayerPrefs.SetFloat("SensVal", 5);
             PlayerPrefs.SetInt("AccountBalance", 999999999);
 
             PlayerPrefs.SetString("CargoPointM", "Dock");

@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 using System;
 using UnityEngine.SceneManagement;
 
-public class RewardedAds : MonoBehaviour
+public class GoogleMobileAdsDemoScript : MonoBehaviour
 {
     private RewardBasedVideoAd rewardBasedVideom;
     public bool Requesting, Loading, Loaded;
@@ -31,7 +31,7 @@ public class RewardedAds : MonoBehaviour
     {
         this.showAdd();
     }
-    public void reqeuestTe()
+    public void RequestRew()
     {
         RequestRewardBasedVideo();
     }

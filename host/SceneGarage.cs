@@ -1,0 +1,5 @@
+// Placeholder: the Garage scene builder is being written.
+public static partial class Scenes
+{
+    static void Garage() { }
+}
