@@ -282,7 +282,6 @@ namespace UnityEngine
                     if (f.DeclaringType == typeof(MonoBehaviour)) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
-            to.name = from.name;
         }
 
         static object Remap(object v, Dictionary<object, object> map)

@@ -9,8 +9,14 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        string objectName;
         internal bool destroyed;
+        // A component's name is its object's name, as in Unity.
+        public string name
+        {
+            get { Component c = this as Component; return c != null ? c.gameObject.name : objectName; }
+            set { Component c = this as Component; if (c != null) c.gameObject.name = value; else objectName = value; }
+        }
 
         static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
         public static implicit operator bool(Object o) { return Alive(o); }
