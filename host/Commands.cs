@@ -52,7 +52,8 @@ public static class Commands
 
     public static GameObject Get(string path)
     {
-        GameObject g = Engine.Find(path);
+        // A name with spaces is written with underscores ("Main_Camera").
+        GameObject g = Engine.Find(path) ?? Engine.Find(path.Replace('_', ' '));
         if (g == null) throw new ArgumentException("no object " + path);
         return g;
     }
@@ -109,7 +110,7 @@ public static class Commands
             if (c is Transform) continue;
             var members = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + "=" + Format(f.GetValue(c)))
                 .Concat(c.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                    .Where(p => p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(Behaviour) && p.GetIndexParameters().Length == 0 && p.CanWrite)
+                    .Where(p => p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(UnityEngine.Object) && p.DeclaringType != typeof(Behaviour) && p.GetIndexParameters().Length == 0 && p.CanWrite)
                     .Select(p => p.Name + "=" + Format(p.GetValue(c))));
             Console.WriteLine("  " + c.GetType().Name + ": " + string.Join(", ", members));
         }

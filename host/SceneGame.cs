@@ -8,15 +8,14 @@ public static partial class Scenes
 {
     static void Game()
     {
-        // Trucks in the garage's order (ChoosenCar) with their cargo bonus; Trucks[3] is the scenario truck, its cargo on joints.
-        float[] bonus = { 1, 1.5f, 2 };
+        // Trucks in the garage's order (ChoosenCar); Trucks[3] is the scenario truck, its cargo on joints.
         GameObject[] trucks = new GameObject[4], multi = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            trucks[i] = Truck("Truck" + i, bonus[i], false);
-            multi[i] = Truck("TruckMulti" + i, bonus[i], true);
+            trucks[i] = Truck("Truck" + i, i, false);
+            multi[i] = Truck("TruckMulti" + i, i, true);
         }
-        trucks[3] = Truck("ScenarioTruck", 1.2f, false);
+        trucks[3] = Truck("ScenarioTruck", 1, false);
         RenderSettings.fogStartDistance = 5;
         RenderSettings.fogEndDistance = 600;
         Terrain terrain = Add<Terrain>("Terrain");
@@ -193,16 +192,20 @@ public static partial class Scenes
         Props();
     }
 
-    // A truck prefab: body, controller, lights, wiper, dashboard lamp, gear stick, door, cargo and camera settings;
-    // the multiplayer ones add the network parts and the map marker.
-    static GameObject Truck(string name, float bonus, bool multi)
+    // A truck prefab with the garage's stats for model i: body, controller, lights, wiper, dashboard lamp, gear stick, door,
+    // cargo and camera settings; the multiplayer ones add the network parts and the map marker.
+    static GameObject Truck(string name, int i, bool multi)
     {
         GameObject t = Engine.Prefab(name);
         Transform tr = t.transform;
         Rigidbody body = t.AddComponent<Rigidbody>();
         body.mass = 9000;
         t.AddComponent<BoxCollider>();
-        t.AddComponent<RCC_CarControllerV3>();
+        RCC_CarControllerV3 rcc = t.AddComponent<RCC_CarControllerV3>();
+        rcc.engineTorque = 1200 + 400 * i;
+        rcc.steerAngle = 40 + 5 * i;
+        rcc.FuelConst = 1 + 0.5f * i;
+        rcc.HandlingMult = 0.3f + 0.1f * i;
         CarControllerScript car = t.AddComponent<CarControllerScript>();
         Func<string, bool, LensFlares> lens = (n, beam) =>
         {
@@ -229,13 +232,13 @@ public static partial class Scenes
         door.Door = Obj("Door", tr).transform;
         door.OpenAngle = 70;
         CargoLists cargo = t.AddComponent<CargoLists>();
-        cargo.CargoMultipler = bonus;
+        cargo.CargoMultipler = 1 + 0.5f * i;
         cargo.Kasa = Obj("Kasa", tr);
         cargo.Kasa.SetActive(false);
         cargo.Cargos = new GameObject[4];
-        for (int i = 0; i < 4; i++)
+        for (int k = 0; k < 4; k++)
         {
-            GameObject g = cargo.Cargos[i] = Obj("Cargo" + i, tr);
+            GameObject g = cargo.Cargos[k] = Obj("Cargo" + k, tr);
             if (name == "ScenarioTruck")
             {
                 g.AddComponent<Rigidbody>();
