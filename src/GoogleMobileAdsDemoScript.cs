@@ -57,6 +57,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     {
         if (rewardBasedVideom.IsLoaded())
         {
+            // The ad is shared: handlers from an earlier show are taken off first, so each show rewards once.
+            rewardBasedVideom.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+            rewardBasedVideom.OnAdClosed -= HandleRewardBasedVideoClosed;
             rewardBasedVideom.OnAdRewarded += HandleRewardBasedVideoRewarded;
             rewardBasedVideom.OnAdClosed += HandleRewardBasedVideoClosed;
             rewardBasedVideom.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;

@@ -362,17 +362,20 @@ public class GameTests : Play
     public void RewardedAdAddsFuelUpTo100()
     {
         Menu();
-        PlayerPrefs.SetFloat("Fuel", 50);
+        PlayerPrefs.SetFloat("Fuel", 40);
         Load(3);
         Run("frames 1", "click PauseMenu GamePauseMenu.OpenShop", "frames 2");
         Assert.True(Obj("ShopPanel/AdReady").activeSelf);
         Assert.False(Obj("ShopPanel/AdLoading").activeSelf);
         Run("click WatchAd PlayReward.PlayRewardAds");
-        Assert.Equal(75, PlayerPrefs.GetFloat("Fuel"));
-        Assert.Equal(75, Player().GetComponent<RCC_CarControllerV3>().FuelLeft);
+        Assert.Equal(65, PlayerPrefs.GetFloat("Fuel"));
+        Assert.Equal(65, Player().GetComponent<RCC_CarControllerV3>().FuelLeft);
         Assert.False(Obj("ShopPanel").activeSelf);
-        Run("click PauseMenu GamePauseMenu.OpenShop", "frames 2", "click WatchAd PlayReward.PlayRewardAds");
-        Assert.Equal(100, PlayerPrefs.GetFloat("Fuel"));
+        foreach (float fuel in new[] { 90f, 100f })
+        {
+            Run("click PauseMenu GamePauseMenu.OpenShop", "frames 2", "click WatchAd PlayReward.PlayRewardAds");
+            Assert.Equal(fuel, PlayerPrefs.GetFloat("Fuel"));
+        }
     }
 
     [Theory]

@@ -11,6 +11,7 @@ public abstract class Play
     {
         Engine.Reset();
         PhotonNetwork.Reset();
+        GoogleMobileAds.Api.RewardBasedVideoAd.Reset();
         PlayerPrefs.File = null;
         Time.timeScale = 1;
         Scenes.Register();

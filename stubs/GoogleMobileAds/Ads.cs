@@ -32,7 +32,9 @@ namespace GoogleMobileAds.Api
     public class RewardBasedVideoAd
     {
         bool loaded;
-        public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+        public static RewardBasedVideoAd Instance { get; private set; } = new RewardBasedVideoAd();
+        // Test hook: a fresh shared ad, without the handlers of an earlier run's objects.
+        public static void Reset() => Instance = new RewardBasedVideoAd();
         public event EventHandler<Reward> OnAdRewarded;
         public event EventHandler<EventArgs> OnAdClosed;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad { add { } remove { } }
