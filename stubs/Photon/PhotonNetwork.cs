@@ -2,13 +2,11 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class RoomInfo
+public class Room
 {
     public string Name;
     internal int players = 1;
 }
-
-public class Room : RoomInfo { }
 
 public static class PhotonNetwork
 {
@@ -31,19 +29,10 @@ public static class PhotonNetwork
     // Another player opens a room (the game server's part).
     public static void OpenRoom(string name) { rooms.Add(new Room { Name = name }); }
 
-    public static RoomInfo[] GetRoomList() { return rooms.ToArray(); }
-
     public static void JoinRandomRoom()
     {
         if (rooms.Count == 0) Engine.Broadcast("OnPhotonRandomJoinFailed", (object)new object[] { (short)32760, "No match found" });
         else Join(rooms[0]);
-    }
-
-    public static void JoinRoom(string name)
-    {
-        var r = rooms.Find(x => x.Name == name);
-        if (r == null) Engine.Broadcast("OnPhotonJoinRoomFailed", (object)new object[] { (short)32758, "Game does not exist" });
-        else Join(r);
     }
 
     public static void CreateRoom(string name)

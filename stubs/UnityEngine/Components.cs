@@ -4,8 +4,8 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
-        public float mass = 1, drag, angularDrag = 0.05f;
-        public bool isKinematic, useGravity = true;
+        public float mass = 1;
+        public bool isKinematic;
         public RigidbodyInterpolation interpolation;
         // Changes the velocity by force / mass over one fixed step.
         public void AddForce(Vector3 force)
@@ -25,17 +25,16 @@ namespace UnityEngine
         public bool enabled = true, isTrigger;
     }
     public class BoxCollider : Collider { }
-    public class MeshCollider : Collider { }
     public class TerrainCollider : Collider { public TerrainData terrainData; }
 
     public class Joint : Component
     {
-        public float breakForce = Mathf.Infinity, breakTorque = Mathf.Infinity;
+        public float breakForce = Mathf.Infinity;
         public Rigidbody connectedBody;
     }
     public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-    public struct JointMotor { public float targetVelocity, force; public bool freeSpin; }
-    public class HingeJoint : Joint { public JointMotor motor; public bool useMotor; }
+    public struct JointMotor { public float targetVelocity, force; }
+    public class HingeJoint : Joint { public JointMotor motor; }
     public class FixedJoint : Joint { }
 
     public class AudioClip : Object { }
@@ -45,12 +44,11 @@ namespace UnityEngine
         float vol = 1;
         public AudioClip clip;
         public float pitch = 1;
-        public bool loop, mute, playOnAwake = true;
+        public bool loop, playOnAwake = true;
         public bool isPlaying { get; private set; }
         public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
         public void PlayOneShot(AudioClip c) { }
     }
     public class AudioLowPassFilter : Behaviour { }
@@ -68,7 +66,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView = 60;
-        public Color backgroundColor;
     }
 
     public class Shader : Object
@@ -76,7 +73,6 @@ namespace UnityEngine
         public static Shader Find(string name) { return new Shader { name = name }; }
     }
     public class Texture : Object { }
-    public class Texture2D : Texture { }
     public class Material : Object
     {
         public Shader shader;
@@ -95,19 +91,16 @@ namespace UnityEngine
         public Mesh(Mesh m) { verts = (Vector3[])m.verts.Clone(); }
         // Hands out a copy, as Unity does.
         public Vector3[] vertices { get { return (Vector3[])verts.Clone(); } set { verts = (Vector3[])value.Clone(); } }
-        public void RecalculateNormals() { }
         public void RecalculateBounds() { }
     }
     public class MeshFilter : Component
     {
         public Mesh mesh = new Mesh();
-        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
     }
     public class Renderer : Component
     {
         public bool enabled = true;
         public Material material = new Material();
-        public Material sharedMaterial { get { return material; } set { material = value; } }
     }
     public class MeshRenderer : Renderer { }
 

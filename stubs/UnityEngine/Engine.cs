@@ -17,7 +17,6 @@ namespace UnityEngine
         static bool building;
         public static float Step = 1f / 60;
         public static event Action FrameEnded;
-        public static event Action<int> SceneLoaded;
         static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
         static MethodInfo Method(Type t, string name)
@@ -124,14 +123,12 @@ namespace UnityEngine
             Routines.Remove(c);
         }
 
-        internal static IEnumerator Invoker(MonoBehaviour b, string method, float time, float rate)
+        internal static IEnumerator Invoker(string method, float time, float rate, MonoBehaviour b)
         {
-            Routines.Last().invoke = true;
             yield return new WaitForSeconds(time);
             while (true)
             {
                 Invoke(b, method, null);
-                if (rate < 0) yield break;
                 yield return new WaitForSeconds(rate);
             }
         }
@@ -217,7 +214,6 @@ namespace UnityEngine
             try { if (Scenes.TryGetValue(level, out build)) build(); }
             finally { building = false; }
             foreach (GameObject g in Objects.ToArray()) if (g.transform.parentT == null) Wake(g);
-            if (SceneLoaded != null) SceneLoaded(level);
         }
 
         // Clears everything for a fresh run (tests).

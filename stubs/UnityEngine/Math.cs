@@ -59,7 +59,6 @@ namespace UnityEngine
             double h = deg * Math.PI / 360; float s = (float)Math.Sin(h);
             return new Quaternion(a.x * s, a.y * s, a.z * s, (float)Math.Cos(h));
         }
-        public static Quaternion AngleAxis(float deg, Vector3 axis) { return Axis(axis.normalized, deg); }
         // Unity applies Z, then X, then Y.
         public static Quaternion Euler(float x, float y, float z) { return Axis(Vector3.up, y) * Axis(Vector3.right, x) * Axis(Vector3.forward, z); }
         public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
@@ -113,14 +112,6 @@ namespace UnityEngine
             return Euler(pitch, yaw, 0);
         }
         public static Quaternion LookRotation(Vector3 f) { return LookRotation(f, Vector3.up); }
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t); if (Dot(a, b) < 0) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-            Quaternion q = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
-            float m = (float)Math.Sqrt(Dot(q, q));
-            return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
-        }
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t) { return Lerp(a, b, t); }
         public override string ToString() { return eulerAngles.ToString(); }
     }
 
@@ -132,7 +123,6 @@ namespace UnityEngine
         public static Color red { get { return new Color(1, 0, 0); } }
         public static Color green { get { return new Color(0, 1, 0); } }
         public static Color white { get { return new Color(1, 1, 1); } }
-        public static Color black { get { return new Color(0, 0, 0); } }
         public static Color magenta { get { return new Color(1, 0, 1); } }
         public static Color clear { get { return new Color(0, 0, 0, 0); } }
         public static Color Lerp(Color x, Color y, float t)
@@ -157,11 +147,7 @@ namespace UnityEngine
         public static float MoveTowards(float c, float t, float d) { return Math.Abs(t - c) <= d ? t : c + Math.Sign(t - c) * d; }
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-        public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-        public static float Abs(float f) { return Math.Abs(f); }
-        public static float Sin(float f) { return (float)Math.Sin(f); }
-        public static float Min(float a, float b) { return Math.Min(a, b); }
         public static float Max(float a, float b) { return Math.Max(a, b); }
     }
 
@@ -171,6 +157,5 @@ namespace UnityEngine
         public static void InitState(int seed) { Source = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : Source.Next(min, max); }
         public static float Range(float min, float max) { return min + Source.Next(0, 16777217) / 16777216f * (max - min); }
-        public static float value { get { return (float)Source.NextDouble(); } }
     }
 }

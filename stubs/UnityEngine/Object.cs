@@ -42,12 +42,6 @@ namespace UnityEngine
         public static void Destroy(Object o) { Destroy(o, 0); }
         public static void Destroy(Object o, float t) { if (Alive(o)) Engine.QueueDestroy(o, t); }
         public static void DontDestroyOnLoad(Object o) { Engine.GameObjectOf(o).transform.root.gameObject.keep = true; }
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (GameObject g in Engine.Objects.ToArray())
-                if (g.activeInHierarchy) { T c = g.GetComponent<T>(); if (c) return c; }
-            return null;
-        }
     }
 
     public class GameObject : Object
@@ -87,15 +81,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { foreach (Component c in components) if (c is T && !c.destroyed) return (T)(object)c; return default(T); }
-        public Component GetComponent(Type t) { foreach (Component c in components) if (t.IsInstanceOfType(c) && !c.destroyed) return c; return null; }
         public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
-        public T GetComponentInChildren<T>()
-        {
-            T c = GetComponent<T>();
-            if (c != null) return c;
-            foreach (Transform ch in transform.children) { c = ch.gameObject.GetComponentInChildren<T>(); if (c != null) return c; }
-            return default(T);
-        }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type t)
         {
@@ -131,18 +117,14 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type t) { return gameObject.GetComponent(t); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public void SendMessage(string method) { gameObject.SendMessage(method); }
         public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
-        public bool CompareTag(string t) { return gameObject.tag == t; }
     }
 
     public class Behaviour : Component
     {
         public bool enabled = true;
-        public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -150,10 +132,7 @@ namespace UnityEngine
         internal bool awoken, started;
         public static void print(object message) { Debug.Log(message); }
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.Run(this, routine); }
-        public void StopAllCoroutines() { Engine.Routines.RemoveAll(r => r.owner == this); }
-        public void Invoke(string method, float time) { StartCoroutine(Engine.Invoker(this, method, time, -1)); }
-        public void InvokeRepeating(string method, float time, float rate) { StartCoroutine(Engine.Invoker(this, method, time, rate)); }
-        public void CancelInvoke() { Engine.Routines.RemoveAll(r => r.owner == this && r.invoke); }
+        public void InvokeRepeating(string method, float time, float rate) { StartCoroutine(Engine.Invoker(method, time, rate, this)); }
     }
 
     public class Coroutine
@@ -163,7 +142,7 @@ namespace UnityEngine
         internal float until;
         internal int frame;
         internal Coroutine waitFor;
-        internal bool done, invoke;
+        internal bool done;
     }
 
     public class YieldInstruction { }
@@ -201,7 +180,6 @@ namespace UnityEngine
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int i) { return children[i]; }
         public void SetSiblingIndex(int i) { if (parentT == null) return; parentT.children.Remove(this); parentT.children.Insert(Math.Min(i, parentT.children.Count), this); }
-        public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
         public Transform Find(string path)
         {
             Transform t = this;
@@ -225,7 +203,6 @@ namespace UnityEngine
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -240,7 +217,5 @@ namespace UnityEngine
         }
         public void LookAt(Vector3 target) { rotation = Quaternion.LookRotation(target - position); }
         public void LookAt(Transform target) { LookAt(target.position); }
-        public void Translate(Vector3 v) { position += rotation * v; }
-        public void Rotate(Vector3 e) { localRotation = localRotation * Quaternion.Euler(e); }
     }
 }

@@ -17,7 +17,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine(message); }
         public static void LogError(object message) { Console.WriteLine(message); }
         public static void LogException(Exception e) { Console.WriteLine(e.GetType().Name + ": " + e.Message); }
     }
@@ -67,7 +66,6 @@ namespace UnityEngine
     {
         public static int loadedLevel;
         public static void LoadLevel(int level) { Engine.pendingLevel = level; }
-        public static void Quit() { }
     }
 
     public static class Input
@@ -93,16 +91,13 @@ namespace UnityEngine
     {
         static int level;
         public static void SetQualityLevel(int l) { level = l; }
-        public static void SetQualityLevel(int l, bool applyExpensiveChanges) { level = l; }
         public static int GetQualityLevel() { return level; }
     }
 
     public static class RenderSettings
     {
         public static float fogStartDistance, fogEndDistance;
-        public static bool fog;
         public static Color fogColor, ambientSkyColor, ambientEquatorColor, ambientGroundColor;
-        public static Material skybox;
     }
 
     public static class Gizmos
