@@ -11,6 +11,7 @@ public static class Program
         Scenes.Register();
         Engine.LoadNow(1);
         Engine.Frame();
+        PlayerPrefs.Save();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -18,6 +19,7 @@ public static class Program
             Console.WriteLine("> " + line);
             try { Commands.Run(line); }
             catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+            PlayerPrefs.Save();
         }
     }
 }

@@ -21,7 +21,7 @@ namespace UnityEngine
         public static void LogException(Exception e) { Console.WriteLine(e.GetType().Name + ": " + e.Message); }
     }
 
-    // Typed as in Unity; every change is written to File (when set) so settings survive between runs.
+    // Typed as in Unity; Save writes them to File (when set) so settings survive between runs.
     public static class PlayerPrefs
     {
         static Dictionary<string, object> prefs = new Dictionary<string, object>();
@@ -43,7 +43,7 @@ namespace UnityEngine
             }
         }
         public static IEnumerable<KeyValuePair<string, object>> All { get { return prefs.OrderBy(p => p.Key, StringComparer.Ordinal); } }
-        static void Set(string key, object v) { prefs[key] = v; Save(); }
+        static void Set(string key, object v) { prefs[key] = v; }
         static T Get<T>(string key, T d) { object v; return prefs.TryGetValue(key, out v) && v is T ? (T)v : d; }
         public static void SetInt(string key, int v) { Set(key, v); }
         public static void SetFloat(string key, float v) { Set(key, v); }
@@ -52,8 +52,8 @@ namespace UnityEngine
         public static float GetFloat(string key, float d = 0) { return Get(key, d); }
         public static string GetString(string key, string d = "") { return Get(key, d); }
         public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-        public static void DeleteKey(string key) { prefs.Remove(key); Save(); }
-        public static void DeleteAll() { prefs.Clear(); Save(); }
+        public static void DeleteKey(string key) { prefs.Remove(key); }
+        public static void DeleteAll() { prefs.Clear(); }
         public static void Save()
         {
             if (file == null) return;
