@@ -42,6 +42,7 @@ public static class Commands
                 GameModeManager gm = Get("SinglePlayerLevels").GetComponent<GameModeManager>();
                 PhotonNetwork.AddOpponent(gm.TrucksMulti[0].name, Vec(w.Skip(1)), Quaternion.identity);
                 break;
+            case "room": PhotonNetwork.OpenRoom(w[1]); break;
             case "show": Show(Get(w[1])); break;
             case "prefs":
                 foreach (var p in PlayerPrefs.All) Console.WriteLine(p.Key + " = " + Format(p.Value));
@@ -104,6 +105,7 @@ public static class Commands
     {
         Text text = g.GetComponent<Text>();
         Console.WriteLine(g.name + ": active=" + g.activeSelf + " (in hierarchy " + g.activeInHierarchy + ") tag=" + g.tag + " position=" + g.transform.position
+            + " rotation=" + g.transform.eulerAngles + " scale=" + g.transform.localScale
             + (text != null ? " text=\"" + text.text + "\"" : ""));
         foreach (Component c in g.GetComponents<Component>())
         {

@@ -251,15 +251,16 @@ public class GameModeManager : Photon.MonoBehaviour
         }
         if (this.Multi)
         {
-            if (!PlayerPrefs.HasKey("PlayerPosXforMul"))
+            if (!PlayerPrefs.HasKey("PlayerPosXforMul") && !this.SpawnCheck)
             {
                 // Without a saved pose the spawn is a random index in [0, Length), so SpanwPos
-                // must not be empty.
+                // must not be empty. It is picked before Update checks it, and the spawning call
+                // keeps that point.
                 int spawnIndex = UnityEngine.Random.Range(0, this.SpanwPos.Length);
                 this.SpawnPoint = this.SpanwPos[spawnIndex].position;
                 this.SpawnEu = this.SpanwPos[spawnIndex].eulerAngles;
             }
-            else
+            else if (PlayerPrefs.HasKey("PlayerPosXforMul"))
             {
                 this.SpawnPoint = new Vector3(PlayerPrefs.GetFloat("PlayerPosXforMul"), PlayerPrefs.GetFloat("PlayerPosYforMul"), PlayerPrefs.GetFloat("PlayerPosZforMul"));
                 this.SpawnEu = new Vector3(PlayerPrefs.GetFloat("PlayerEUXforMul"), PlayerPrefs.GetFloat("PlayerEUYforMul"), PlayerPrefs.GetFloat("PlayerEUZforMul"));

@@ -75,8 +75,8 @@ public class WeatherControl : MonoBehaviour {
             CalmWeather();
         }
         if (Storm) {
-            // DistFloat is a random 0.1–0.5 s timer. Raining is true only on the frame it runs
-            // out, and the sound ramps only on those frames.
+            // DistFloat is a random 0.1–0.5 s timer. The sound ramps only on the frames it runs
+            // out; Raining stays true until the storm ends.
             if (DistFloat <= 0) {
                 DistFloat = Random.Range(0.1f, 0.5f);
                 distCount = Random.Range(4.5f, 6f);
@@ -88,7 +88,6 @@ public class WeatherControl : MonoBehaviour {
                 myRain.Raining = true;
             } else {
                 DistFloat -= Time.deltaTime;
-                myRain.Raining = false;
             }
 
         }
@@ -177,6 +176,7 @@ public class WeatherControl : MonoBehaviour {
         yield return new WaitForSeconds(10f);
         Calming = false;
         Storm = false;
+        myRain.Raining = false;
         Rain.Stop();
         WindA.Stop();
 

@@ -438,6 +438,24 @@ public class GameTests : Play
     }
 
     [Fact]
+    public void MultiplayerTruckNeverSpawnsOnAnOccupiedPoint()
+    {
+        for (int seed = 0; seed < 10; seed++)
+        {
+            PhotonNetwork.Reset();
+            PhotonNetwork.CreateRoom("Road");
+            Menu("Multi");
+            UnityEngine.Random.InitState(seed);
+            Load(3);
+            PhotonNetwork.AddOpponent("TruckMulti0", new Vector3(0, 1, -50), Quaternion.identity);
+            PhotonNetwork.AddOpponent("TruckMulti0", new Vector3(60, 1, -50), Quaternion.identity);
+            Frames(330);
+            GameObject truck = Player();
+            Assert.True(truck == null || truck.transform.position.x == 120, seed + ": " + (truck ? truck.transform.position.ToString() : ""));
+        }
+    }
+
+    [Fact]
     public void StormAndCalmByKeys()
     {
         Career();
@@ -452,8 +470,13 @@ public class GameTests : Play
         GameObject drop = Obj("RainDrop(Clone)");
         Run("enter GameCanvas/Wiper RainDrop(Clone)", "frames 1");
         Assert.True(drop == null);
+        ParticleSystem rain = Get<ParticleSystem>("Rain");
+        Frames(200);
+        Assert.Equal(500, rain.maxParticles);
         Run("key b", "frames 1210");
         Assert.False(weather.Storm);
+        Frames(300);
+        Assert.Equal(0, rain.maxParticles);
         Assert.False(weather.Rain.isPlaying);
         Assert.Equal(0, weather.Sky.GetFloat("_Blend"));
     }

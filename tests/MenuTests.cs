@@ -170,7 +170,7 @@ public class MenuTests : Play, IDisposable
     {
         PlayerPrefs.SetInt("CarBought", 1);
         Load(1);
-        PhotonNetwork.OpenRoom("Open");
+        Run("room Open");
         Click("OpenMulti");
         Run("click MultiPanel MultiLobby.QuickGame");
         Assert.Equal("Open", PhotonNetwork.room.Name);
