@@ -119,7 +119,7 @@ public static partial class Scenes
         for (int i = 0; i < 8; i++)
         {
             bu.Smashes[i] = Engine.Prefab("Smash" + i);
-            bu.HitSounds[i] = new AudioClip();
+            bu.HitSounds[i] = new AudioClip { length = 0.5f };
         }
         Add<L10TurKapa>("L10TurKapa", L[10]).myTur = tur;
         Off("Gate", Add<L10ChildAc>("L10ChildAc", L[10]).transform);

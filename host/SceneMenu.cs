@@ -68,7 +68,7 @@ public static partial class Scenes
         lobby.MultiError.gameObject.SetActive(false);
 
         FuelTimer ft = Add<FuelTimer>("FuelTimer", canvas);
-        ft.MaxFuel = ft.FuelShower = 100;
+        ft.MaxFuel = 100;
         ft.Timer = Label("Timer", ft.transform);
         ft.gameObject.AddComponent<FuelMeter>().Meter = Obj("Bar", ft.transform).transform;
 

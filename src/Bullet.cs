@@ -25,13 +25,13 @@ public class Bullet : MonoBehaviour {
             Instantiate(Smashes[0], transform.position,Quaternion.identity);
             // Player hits use clip 0 to 4 and smash 0; other hits use clips 5 to 7 and smashes 1
             // to 7, so both arrays need at least 8 entries.
-            GetComponent<AudioSource>().PlayOneShot(HitSounds[Random.Range(0,5)]);
+            AudioSource.PlayClipAtPoint(HitSounds[Random.Range(0,5)], transform.position);
         }
         else
         {
 
             Instantiate(Smashes[Random.Range(1, 8)], transform.position, Quaternion.identity);
-            GetComponent<AudioSource>().PlayOneShot(HitSounds[Random.Range(5, 8)]);
+            AudioSource.PlayClipAtPoint(HitSounds[Random.Range(5, 8)], transform.position);
         }
 
 

@@ -13,6 +13,6 @@ public class Dooring : MonoBehaviour {
 	void Update () {
         // Eases toward the target angle by about 2 times deltaTime per frame, so it slows as it
         // nears the angle.
-        Door.localEulerAngles = new Vector3(Door.localEulerAngles.x, Mathf.Lerp(Door.localEulerAngles.y, DoorOpen == true ? OpenAngle : 0, Time.deltaTime * 2), Door.localEulerAngles.z);
+        Door.localEulerAngles = new Vector3(Door.localEulerAngles.x, Mathf.LerpAngle(Door.localEulerAngles.y, DoorOpen == true ? OpenAngle : 0, Time.deltaTime * 2), Door.localEulerAngles.z);
 	}
 }

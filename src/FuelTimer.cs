@@ -78,14 +78,13 @@ public class FuelTimer : MonoBehaviour
             // Elapsed minutes * 60 gives seconds, and each second adds MaxFuel/7200; with MaxFuel
             // 100, 30 minutes adds 1800 * 100/7200 = 25.
             this.Fuel = PlayerPrefs.GetFloat("Fuel") + (((float)DateTime.Now.Hour - lastHour) * 60f + ((float)DateTime.Now.Minute - lastMin)) * 60f * (this.MaxFuel / 7200f);
-            // FuelShower is set before the clamp, so it can start above MaxFuel until Update caps
-            // it at 100.
-            this.FuelShower = this.Fuel;
             if (this.Fuel > this.MaxFuel)
             {
                 this.Fuel = this.MaxFuel;
             }
         }
+        // The counter starts from the tank, full refills included.
+        this.FuelShower = this.Fuel;
         // The timestamp is rewritten on every start, so the next refill counts only from this
         // session.
         PlayerPrefs.SetFloat("Fuel", this.Fuel);

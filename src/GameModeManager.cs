@@ -145,7 +145,7 @@ public class GameModeManager : Photon.MonoBehaviour
             this.SaveGame();
         }
         // With no truck, respawn only once the spawn point is more than 10 units from the closest
-        // opponent, or when no opponent exists.
+        // opponent, or when no opponent exists; while one is nearer, another point is picked.
         if (this.Multi && !this.pcar.PlayerCar && this.OkNow)
         {
             if (GameObject.FindGameObjectWithTag("Opponet") != null)
@@ -154,6 +154,10 @@ public class GameModeManager : Photon.MonoBehaviour
                 if (Vector3.Distance(this.SpawnPoint, enemyPosition) > 10f)
                 {
                     this.SpawnCheck = true;
+                    this.Spawn();
+                }
+                else
+                {
                     this.Spawn();
                 }
             }
@@ -327,6 +331,10 @@ public class GameModeManager : Photon.MonoBehaviour
 
     public void SaveGame()
     {
+        if (this.Multi && GameObject.FindGameObjectWithTag("Player") == null)
+        {
+            return;
+        }
         this.Saving = true;
         if (this.Scenario)
         {

@@ -36,7 +36,7 @@ public Transform[] Lists;
 	/// rear-wheel drive only.
 	/// </summary>
 	public void High(){
-	if(!myCar.changingGear&&myCar.gasInput==0){
+	if(myCar&&!myCar.changingGear&&myCar.gasInput==0){
 	myCar._wheelTypeChoise=RCC_CarControllerV3.WheelType.AWD;
 	myCar.FrontMe();
 	// Lists gives the indicator position for each gear: 0 high, 1 drive, 2 reverse.
@@ -51,7 +51,7 @@ public Transform[] Lists;
 	}
 	
 	public void Drive(){
-	if(!myCar.changingGear&&myCar.gasInput==0){
+	if(myCar&&!myCar.changingGear&&myCar.gasInput==0){
 	myCar._wheelTypeChoise=RCC_CarControllerV3.WheelType.RWD;
 	myCar.FrontMe();
 	MyChanger.transform.position=Lists[1].position;
@@ -66,7 +66,7 @@ public Transform[] Lists;
 	
 	
 		public void Reverse(){
-		if(!myCar.changingGear&&myCar.gasInput==0){
+		if(myCar&&!myCar.changingGear&&myCar.gasInput==0){
 		myCar._wheelTypeChoise=RCC_CarControllerV3.WheelType.AWD;
 		myCar.ReverseMe();
 		MyChanger.transform.position=Lists[2].position;

@@ -60,6 +60,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
             // The ad is shared: handlers from an earlier show are taken off first, so each show rewards once.
             rewardBasedVideom.OnAdRewarded -= HandleRewardBasedVideoRewarded;
             rewardBasedVideom.OnAdClosed -= HandleRewardBasedVideoClosed;
+            rewardBasedVideom.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
             rewardBasedVideom.OnAdRewarded += HandleRewardBasedVideoRewarded;
             rewardBasedVideom.OnAdClosed += HandleRewardBasedVideoClosed;
             rewardBasedVideom.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;

@@ -92,6 +92,7 @@ public class MudScript : MonoBehaviour
                 // Removes the box collider so the stuck clump doesn't hit the wheel or fire again.
                 Destroy(GetComponent<BoxCollider>());
                 transform.parent = x.transform.parent;
+                myBody.isKinematic = true;
                 // The collider's parent must have a Rigidbody, because Update reads its angular
                 // velocity.
                 Whel = x.transform.parent.gameObject.GetComponent<Rigidbody>();

@@ -67,6 +67,7 @@ public class ReklamInterstitial : MonoBehaviour
     public void HandleAdClosed(object sender, EventArgs args)
     {
 
+        reklamObjesi.Destroy();
         ReqReklam();
 
     }

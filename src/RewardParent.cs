@@ -32,11 +32,16 @@ public class RewardParent : MonoBehaviour
     }
 
     /// <summary>
-    /// Kept across scene loads, so a second copy is created each time a scene that holds it is
-    /// loaded again.
+    /// Kept across scene loads; the copy that comes with a later load of its scene is destroyed.
     /// </summary>
     private void Awake()
     {
+        if (FindObjectsOfType<RewardParent>().Length > 1)
+        {
+            gameObject.SetActive(false);
+            Destroy(gameObject);
+            return;
+        }
         DontDestroyOnLoad(transform.gameObject);
     }
     // Update is called once per frame
@@ -92,9 +97,8 @@ public class RewardParent : MonoBehaviour
             TemM = 100;
         }
         PlayerPrefs.SetFloat("Fuel", TemM);
-        if (GameObject.FindGameObjectWithTag("Player") != null)
+        if (GameObject.FindGameObjectWithTag("Player") != null && GameObject.FindGameObjectWithTag("Player").GetComponent<RCC_CarControllerV3>() != null)
         {
-            // Throws if the Player has no RCC_CarControllerV3.
             GameObject.FindGameObjectWithTag("Player").GetComponent<RCC_CarControllerV3>().FuelLeft = PlayerPrefs.GetFloat("Fuel");
             GameObject.FindGameObjectWithTag("Player").GetComponent<RCC_CarControllerV3>().Isle = false;
             

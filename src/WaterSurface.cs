@@ -32,9 +32,9 @@ public class WaterSurface : MonoBehaviour {
                 float dist = Vector2.Distance(new Vector3(colTrans.x, colTrans.z), new Vector3(verts[i].x, verts[i].z));
 
                 if (dist < 2f) {
-                    // The dip deepens away from the wheel: at dist 1 the target is 2 units below
-                    // rest, and near 2 almost 4 below.
-                    verts[i] = Vector3.Lerp(verts[i], new Vector3(verts[i].x, myCoords[i].y - (2f * dist), verts[i].z), Time.deltaTime * 3f);
+                    // The dip is deepest under the wheel: 2 units below rest there, 1 at dist 1,
+                    // none at dist 2.
+                    verts[i] = Vector3.Lerp(verts[i], new Vector3(verts[i].x, myCoords[i].y - (2f - dist), verts[i].z), Time.deltaTime * 3f);
                 } else {
                     verts[i] = Vector3.Lerp(verts[i], new Vector3(verts[i].x, myCoords[i].y, verts[i].z), Time.deltaTime * 3f);
                 }

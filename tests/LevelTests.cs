@@ -134,6 +134,7 @@ public class LevelTests : Play
         Run("enter Bullet(Clone)");
         Frames(1);
         Assert.NotNull(GameObject.Find("Smash0(Clone)"));
+        Assert.True(Get<AudioSource>("One shot audio").isPlaying);
         Run("enter L10TurKapa", "enter L10ChildAc");
         Assert.False(Get<TurretScript>("Turret").Fire);
         Assert.True(On("Gate"));
@@ -179,7 +180,7 @@ public class LevelTests : Play
         Level(0);
         Run("enter MudClump Tractor/WheelL/Col", "enter MudRut Tractor/WheelL", "stay MudRut Tractor/WheelL", "stay Puddle Tractor/WheelL");
         Vector3[] rut = Get<MeshFilter>("MudRut").mesh.vertices, pud = Get<MeshFilter>("Puddle").mesh.vertices;
-        Assert.True(rut[0].y < 0 && rut[1].y == 0 && pud[0].y == 0 && pud[1].y < 0);
+        Assert.True(rut[0].y < 0 && rut[1].y == 0 && pud[0].y < pud[1].y && pud[1].y < 0);
         Assert.Same(Obj("WheelL").transform, Obj("MudClump").transform.parent);
         Get<Rigidbody>("WheelL").angularVelocity = new Vector3(0, 0, 20);
         Frames(510);

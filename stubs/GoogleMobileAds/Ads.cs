@@ -27,6 +27,12 @@ namespace GoogleMobileAds.Api
             loaded = false;
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+        // Releases the ad: it neither shows nor raises events any more.
+        public void Destroy()
+        {
+            loaded = false;
+            OnAdClosed = null;
+        }
     }
 
     public class RewardBasedVideoAd

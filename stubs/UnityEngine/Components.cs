@@ -37,7 +37,7 @@ namespace UnityEngine
     public class HingeJoint : Joint { public JointMotor motor; }
     public class FixedJoint : Joint { }
 
-    public class AudioClip : Object { }
+    public class AudioClip : Object { public float length; }
 
     public class AudioSource : Behaviour
     {
@@ -50,6 +50,16 @@ namespace UnityEngine
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
         public void PlayOneShot(AudioClip c) { }
+        // A new object plays the clip at the point and is destroyed when the clip ends.
+        public static void PlayClipAtPoint(AudioClip c, Vector3 position)
+        {
+            GameObject g = new GameObject("One shot audio");
+            g.transform.position = position;
+            AudioSource s = g.AddComponent<AudioSource>();
+            s.clip = c;
+            s.Play();
+            Destroy(g, c.length);
+        }
     }
     public class AudioLowPassFilter : Behaviour { }
 

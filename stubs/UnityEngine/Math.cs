@@ -144,6 +144,14 @@ namespace UnityEngine
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp01(float v) { return Clamp(v, 0, 1); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+        // The short way round: the difference is taken into -180..180 first.
+        public static float LerpAngle(float a, float b, float t)
+        {
+            float d = (b - a) % 360;
+            if (d > 180) d -= 360;
+            if (d < -180) d += 360;
+            return a + d * Clamp01(t);
+        }
         public static float MoveTowards(float c, float t, float d) { return Math.Abs(t - c) <= d ? t : c + Math.Sign(t - c) * d; }
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }

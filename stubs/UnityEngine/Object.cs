@@ -42,6 +42,10 @@ namespace UnityEngine
         public static void Destroy(Object o) { Destroy(o, 0); }
         public static void Destroy(Object o, float t) { if (Alive(o)) Engine.QueueDestroy(o, t); }
         public static void DontDestroyOnLoad(Object o) { Engine.GameObjectOf(o).transform.root.gameObject.keep = true; }
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return Engine.Objects.Where(g => g.activeInHierarchy && !g.transform.root.gameObject.asset).SelectMany(g => g.components.OfType<T>()).ToArray();
+        }
     }
 
     public class GameObject : Object
