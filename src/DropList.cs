@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class DropList : MonoBehaviour {
     public Transform[] DropPoints;
-    GameObject[] xer;
+    GameObject[] players;
     // Use this for initialization
     void Start () {
         if (PlayerPrefs.GetString("Mode") == "Scenario")
@@ -16,10 +16,8 @@ public class DropList : MonoBehaviour {
         }
 
 
-        // The array is reassigned on the next line, so only the second assignment matters.
-        xer = new GameObject[GameObject.FindGameObjectsWithTag("Player").Length];
-        xer = GameObject.FindGameObjectsWithTag("Player");
-        foreach (GameObject gobj in xer)
+        players = GameObject.FindGameObjectsWithTag("Player");
+        foreach (GameObject gobj in players)
         {
             print(gobj.name);
 

@@ -42,11 +42,11 @@ public class FuelTimer : MonoBehaviour
         if (!PlayerPrefs.HasKey("LastMin"))
         {
             this.Fuel = this.MaxFuel;
-            PlayerPrefs.SetFloat("LastYear", (float)DateTime.Now.Year);
-            PlayerPrefs.SetFloat("LastMonth", (float)DateTime.Now.Month);
-            PlayerPrefs.SetFloat("LastDay", (float)DateTime.Now.Day);
-            PlayerPrefs.SetFloat("LastHour", (float)DateTime.Now.Hour);
-            PlayerPrefs.SetFloat("LastMin", (float)DateTime.Now.Minute);
+            PlayerPrefs.SetFloat("LastYear", DateTime.Now.Year);
+            PlayerPrefs.SetFloat("LastMonth", DateTime.Now.Month);
+            PlayerPrefs.SetFloat("LastDay", DateTime.Now.Day);
+            PlayerPrefs.SetFloat("LastHour", DateTime.Now.Hour);
+            PlayerPrefs.SetFloat("LastMin", DateTime.Now.Minute);
             PlayerPrefs.SetFloat("Fuel", this.Fuel);
         }
         float lastYear = PlayerPrefs.GetFloat("LastYear");
@@ -56,19 +56,19 @@ public class FuelTimer : MonoBehaviour
         float lastMin = PlayerPrefs.GetFloat("LastMin");
         // Any change of year, month or day refills fully; this compares parts separately, so the
         // order of these checks matters.
-        if ((float)DateTime.Now.Year > lastYear)
+        if (DateTime.Now.Year > lastYear)
         {
             this.Fuel = this.MaxFuel;
         }
-        else if ((float)DateTime.Now.Month > lastMonth)
+        else if (DateTime.Now.Month > lastMonth)
         {
             this.Fuel = this.MaxFuel;
         }
-        else if ((float)DateTime.Now.Day > lastDay)
+        else if (DateTime.Now.Day > lastDay)
         {
             this.Fuel = this.MaxFuel;
         }
-        else if ((float)DateTime.Now.Hour - lastHour >= 2f)
+        else if (DateTime.Now.Hour - lastHour >= 2f)
         {
             this.Fuel = this.MaxFuel;
         }
@@ -77,7 +77,7 @@ public class FuelTimer : MonoBehaviour
             print("val");
             // Elapsed minutes * 60 gives seconds, and each second adds MaxFuel/7200; with MaxFuel
             // 100, 30 minutes adds 1800 * 100/7200 = 25.
-            this.Fuel = PlayerPrefs.GetFloat("Fuel") + (((float)DateTime.Now.Hour - lastHour) * 60f + ((float)DateTime.Now.Minute - lastMin)) * 60f * (this.MaxFuel / 7200f);
+            this.Fuel = PlayerPrefs.GetFloat("Fuel") + ((DateTime.Now.Hour - lastHour) * 60f + (DateTime.Now.Minute - lastMin)) * 60f * (this.MaxFuel / 7200f);
             if (this.Fuel > this.MaxFuel)
             {
                 this.Fuel = this.MaxFuel;
@@ -88,10 +88,10 @@ public class FuelTimer : MonoBehaviour
         // The timestamp is rewritten on every start, so the next refill counts only from this
         // session.
         PlayerPrefs.SetFloat("Fuel", this.Fuel);
-        PlayerPrefs.SetFloat("LastYear", (float)DateTime.Now.Year);
-        PlayerPrefs.SetFloat("LastMonth", (float)DateTime.Now.Month);
-        PlayerPrefs.SetFloat("LastDay", (float)DateTime.Now.Day);
-        PlayerPrefs.SetFloat("LastHour", (float)DateTime.Now.Hour);
-        PlayerPrefs.SetFloat("LastMin", (float)DateTime.Now.Minute);
+        PlayerPrefs.SetFloat("LastYear", DateTime.Now.Year);
+        PlayerPrefs.SetFloat("LastMonth", DateTime.Now.Month);
+        PlayerPrefs.SetFloat("LastDay", DateTime.Now.Day);
+        PlayerPrefs.SetFloat("LastHour", DateTime.Now.Hour);
+        PlayerPrefs.SetFloat("LastMin", DateTime.Now.Minute);
     }
 }

@@ -119,7 +119,7 @@ public class GameModeManager : Photon.MonoBehaviour
             }
         }
         // Grass density grows linearly with quality: 0.025 at quality 0, 0.075 at quality 2.
-        this.myTerr.detailObjectDensity = 0.025f * (float)(PlayerPrefs.GetInt("Quality") + 1);
+        this.myTerr.detailObjectDensity = 0.025f * (PlayerPrefs.GetInt("Quality") + 1);
         // In multiplayer SpawnCheck is still false here, so this call only picks the spawn point;
         // the truck is created from Update.
         this.Spawn();
@@ -135,7 +135,6 @@ public class GameModeManager : Photon.MonoBehaviour
     {
         yield return new WaitForSeconds(5f);
         this.OkNow = true;
-        yield break;
     }
 
     private void Update()

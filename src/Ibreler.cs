@@ -49,8 +49,7 @@ public class Ibreler : MonoBehaviour {
 	}
 	
 	void RPMMeter () {
-	   float val2 = 0;
-	   val2 = MaxAngle * myCarEngine.engineRPM / myCarEngine.maxEngineRPM;
+	   float val2 = MaxAngle * myCarEngine.engineRPM / myCarEngine.maxEngineRPM;
 	   // Eases toward the target at rate 2 per second so the RPM needle doesn't jump.
 	   val = Mathf.Lerp(val,val2,Time.deltaTime * 2);
 	}

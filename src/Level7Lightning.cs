@@ -61,7 +61,7 @@ public class Level7Lightning : MonoBehaviour
         // overridden.
         GameObject.Find("Main Camera").GetComponent<RCC_Camera>().enabled = false;
 
-        GameObject z = Instantiate(Lightnin, Car.position, Quaternion.identity) as GameObject;
+        GameObject z = Instantiate(Lightnin, Car.position, Quaternion.identity);
         z.transform.localEulerAngles = new Vector3(-90, 0, 0);
 
 

@@ -155,7 +155,6 @@ public class WeatherControl : MonoBehaviour {
     /// </summary>
     IEnumerator stopCount() {
         yield return new WaitForSeconds(10f);
-        Canvases = new GameObject[GameObject.FindGameObjectsWithTag("RainVoid").Length];
         Canvases = GameObject.FindGameObjectsWithTag("RainVoid");
         Storm = true;
         yield return new WaitForSeconds(10f);
@@ -171,7 +170,6 @@ public class WeatherControl : MonoBehaviour {
     /// </summary>
     IEnumerator CalmCount() {
         yield return new WaitForSeconds(10f);
-        Canvases = new GameObject[GameObject.FindGameObjectsWithTag("RainVoid").Length];
         Canvases = GameObject.FindGameObjectsWithTag("RainVoid");
         yield return new WaitForSeconds(10f);
         Calming = false;
