@@ -6,7 +6,7 @@ using UnityEngine;
 public class CopyOriate : MonoBehaviour {
     public Transform C;
     public Transform[] Path;
-    float x;
+    float percent;
     public Transform Target;
     // Use this for initialization
     void Start () {
@@ -16,14 +16,14 @@ public class CopyOriate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         transform.localEulerAngles = C.localEulerAngles * 4;
-        if (x >= 1)
+        if (percent >= 1)
         {
-            x = 0;
+            percent = 0;
         }
 
         // Adds 0.1 per second, so it reaches 1 and wraps back to the start after 10 seconds.
-        x += Time.deltaTime / 10;
-        transform.position = iTween.PointOnPath(Path, x);
+        percent += Time.deltaTime / 10;
+        transform.position = iTween.PointOnPath(Path, percent);
         
 
 	}

@@ -61,8 +61,8 @@ public class Level7Lightning : MonoBehaviour
         // overridden.
         GameObject.Find("Main Camera").GetComponent<RCC_Camera>().enabled = false;
 
-        GameObject z = Instantiate(Lightnin, Car.position, Quaternion.identity);
-        z.transform.localEulerAngles = new Vector3(-90, 0, 0);
+        GameObject lightning = Instantiate(Lightnin, Car.position, Quaternion.identity);
+        lightning.transform.localEulerAngles = new Vector3(-90, 0, 0);
 
 
         go = true;
@@ -70,12 +70,12 @@ public class Level7Lightning : MonoBehaviour
         a2.Play();
 
         // Sun intensity is saved, flashed to 100 for 0.2 s, then restored.
-        float k = GameObject.Find("Sun").GetComponent<Light>().intensity;
+        float sunIntensity = GameObject.Find("Sun").GetComponent<Light>().intensity;
 
         GameObject.Find("Sun").GetComponent<Light>().intensity = 100;
         yield return new WaitForSeconds(0.2f);
 
-        GameObject.Find("Sun").GetComponent<Light>().intensity = k;
+        GameObject.Find("Sun").GetComponent<Light>().intensity = sunIntensity;
 
 
         // Five seconds after the flash the scenario ends as finished.

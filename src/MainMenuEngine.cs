@@ -44,10 +44,10 @@ public class MainMenuEngine : MonoBehaviour {
 		}
 		
 		// Refreshes the balance every second, starting after 0.1 s.
-		InvokeRepeating("LaunchProjectile",0.1f,1.0f);
+		InvokeRepeating("ShowMoney",0.1f,1.0f);
 		
 	}
-	private void LaunchProjectile () {
+	private void ShowMoney () {
 	    // The N format adds group separators and two decimals, e.g. 12500 shows as CR 12,500.00
 	    // under an en-US culture.
 	    MoneyText.text = "CR " + PlayerPrefs.GetInt("AccountBalance").ToString("N");

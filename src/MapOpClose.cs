@@ -23,7 +23,7 @@ public class MapOpClose : MonoBehaviour
         // Only x is tested, so a map scaled only on y or z still counts as shown.
         if (Map.localScale.x != 0)
         {
-            Map.localScale = new Vector3(0, 0, 0);
+            Map.localScale = Vector3.zero;
         }
 
         else

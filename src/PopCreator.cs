@@ -13,13 +13,13 @@ public class PopCreator : MonoBehaviour
     /// </summary>
     public  void CreatePopUp(string key)
     {
-        GameObject Gs = Instantiate(PopUp, PopUp.transform.position, PopUp.transform.rotation);
+        GameObject pop = Instantiate(PopUp, PopUp.transform.position, PopUp.transform.rotation);
         // Size scales the popup's target sizes and grow speeds.
-        Gs.GetComponent<PopUp>().x = Size;
-        Gs.GetComponent<PopUp>().Key = key;
-        Gs.transform.parent = this.transform;
-        Gs.transform.SetSiblingIndex(this.transform.childCount -1);
-        Gs.transform.position = Esle.transform.position;
+        pop.GetComponent<PopUp>().x = Size;
+        pop.GetComponent<PopUp>().Key = key;
+        pop.transform.parent = this.transform;
+        pop.transform.SetSiblingIndex(this.transform.childCount -1);
+        pop.transform.position = Esle.transform.position;
 
     }
 

@@ -8,7 +8,7 @@ public class RainFollow : MonoBehaviour
     public bool Raining;
     public Transform Cam;
     ParticleSystem myParticleSystem;
-    float x;
+    float maxParticles;
     // Start is called before the first frame update
     void Start()
     {
@@ -21,19 +21,19 @@ public class RainFollow : MonoBehaviour
         if (Raining)
         {
             transform.position = Cam.position + new Vector3(0, 10, 0);
-            if (x != 500)
+            if (maxParticles != 500)
             {
                 // Ramps at 100 per second, so a full fade in or out takes 5 s.
-                x = Mathf.MoveTowards(x, 500, Time.deltaTime * 100);
+                maxParticles = Mathf.MoveTowards(maxParticles, 500, Time.deltaTime * 100);
             }
         }
         else
         {
-            if (x != 0)
+            if (maxParticles != 0)
             {
-                x = Mathf.MoveTowards(x, 0, Time.deltaTime * 100);
+                maxParticles = Mathf.MoveTowards(maxParticles, 0, Time.deltaTime * 100);
             }
         }
-        myParticleSystem.maxParticles = Mathf.FloorToInt(x);
+        myParticleSystem.maxParticles = Mathf.FloorToInt(maxParticles);
     }
 }

@@ -91,12 +91,12 @@ public class RewardParent : MonoBehaviour
         {
             GameObject.FindGameObjectWithTag("Player").GetComponent<RCC_CarControllerV3>().Isle = true;
         }
-        float TemM = PlayerPrefs.GetFloat("Fuel") + 25;
-        if(TemM > 100)
+        float fuel = PlayerPrefs.GetFloat("Fuel") + 25;
+        if(fuel > 100)
         {
-            TemM = 100;
+            fuel = 100;
         }
-        PlayerPrefs.SetFloat("Fuel", TemM);
+        PlayerPrefs.SetFloat("Fuel", fuel);
         if (GameObject.FindGameObjectWithTag("Player") != null && GameObject.FindGameObjectWithTag("Player").GetComponent<RCC_CarControllerV3>() != null)
         {
             GameObject.FindGameObjectWithTag("Player").GetComponent<RCC_CarControllerV3>().FuelLeft = PlayerPrefs.GetFloat("Fuel");

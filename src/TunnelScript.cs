@@ -5,11 +5,11 @@ public class TunnelScript : MonoBehaviour
     public bool CloseThat;
     public LensFlares myF;
 
-    float x;
+    float startMulti;
     void Start()
     {
         // Start value kept so Reset can restore the full flare.
-        x = myF.multi;
+        startMulti = myF.multi;
     }
 
     void Update()
@@ -23,7 +23,7 @@ public class TunnelScript : MonoBehaviour
 
     public void Reset()
     {
-        myF.multi = x;
+        myF.multi = startMulti;
         CloseThat = false;
     }
 

@@ -44,9 +44,9 @@ public class TurretScript : MonoBehaviour
     void Firing()
     {
         Charge = true;
-        GameObject F = Instantiate(Bullet, transform.position, transform.rotation);
+        GameObject shot = Instantiate(Bullet, transform.position, transform.rotation);
         // Adds 0 to 5 degrees of random spread on each axis.
-        F.transform.localEulerAngles += new Vector3(Random.Range(0f, 5f), Random.Range(0f, 5f), Random.Range(0f, 5f));
+        shot.transform.localEulerAngles += new Vector3(Random.Range(0f, 5f), Random.Range(0f, 5f), Random.Range(0f, 5f));
         myAudio.PlayOneShot(GunFire);
         StartCoroutine(Reload());
     }
