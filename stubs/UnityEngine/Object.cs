@@ -44,7 +44,7 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object o) { Engine.GameObjectOf(o).transform.root.gameObject.keep = true; }
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            return Engine.Objects.Where(g => g.activeInHierarchy && !g.transform.root.gameObject.asset).SelectMany(g => g.components.OfType<T>()).ToArray();
+            return Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
         }
     }
 
