@@ -153,12 +153,8 @@ public class GameModeManager : Photon.MonoBehaviour
                 if (Vector3.Distance(this.SpawnPoint, enemyPosition) > 10f)
                 {
                     this.SpawnCheck = true;
-                    this.Spawn();
                 }
-                else
-                {
-                    this.Spawn();
-                }
+                this.Spawn();
             }
             else
             {
